@@ -1,0 +1,12 @@
+namespace Cmd.Internal
+{
+    internal enum AssemblyInfoSpec
+    {
+        CompanyName,
+        CopyrightHolder,
+        Description,
+        ProductName,
+        Title,
+        Version
+    }
+}
