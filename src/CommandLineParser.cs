@@ -36,6 +36,45 @@ namespace Cmd
         { return GetOptions(null); }
 
         /// <summary>
+        /// Parses the given command and returns the options, or null when help was asked for.
+        /// </summary>
+        /// <param name="command">The command line, starting with the program's name. Null takes
+        /// the current process's own command line.</param>
+        public static T GetOptions(string command)
+        {
+            // load the properties and create the options object
+            _props = typeof(T).GetProperties();
+            T commandLineOptions = (T)Activator.CreateInstance(typeof(T));
+
+            if (!SetOptionSet(command ?? Environment.CommandLine, commandLineOptions))
+            {
+                // help was asked for, show it and tell the caller to stop
+                DisplayHeader(commandLineOptions);
+                commandLineOptions.ShowHelp(GetAllOptionAttributes());
+                return null;
+            }
+
+            // add the options that were not given but have a default value
+            var defaults = GetMissingOptionsWithDefaultValue(commandLineOptions);
+            if (defaults != null)
+                commandLineOptions._innerList.AddRange(defaults);
+
+            // user's own validation
+            string[] messages;
+            commandLineOptions._isValid = commandLineOptions.Validate(out messages);
+            if (messages != null)
+                commandLineOptions._errors.AddRange(messages);
+
+            if (!commandLineOptions._isValid)
+            {
+                DisplayHeader(commandLineOptions);
+                commandLineOptions.ShowHelp(GetAllOptionAttributes());
+            }
+
+            return commandLineOptions;
+        }
+
+        /// <summary>
         /// Each assembly-info line is printed on its own line, followed by one blank line that
         /// separates the header from later output.
         /// </summary>
