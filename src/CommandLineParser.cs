@@ -197,7 +197,7 @@ namespace Cmd
                         else
                         {
                             // otherwise, set the ActiveOptionGroup
-                            commandLineOptions._activeGroup = invalidGrps[0].Name == "__Default__" ? null : invalidGrps[0].Name;
+                            commandLineOptions._activeGroup = notDefaultGrp.Name;
                         }
                     }
                 }
@@ -219,10 +219,10 @@ namespace Cmd
                             // if command line option is defined as required.. it must exist
                             if (opt.Required && !commandLineOptions._innerList.Exists(item => item.Command == opt.Command))
                                 commandLineOptions._errors.Add(string.Format("Option '-{0}' is required and not defined!", opt.Command));
-                            else if (commandLineOptions._innerList.Exists(item => item.Command == opt.Command && item.Groups.Contains(commandLineOptions._activeGroup)))
+                            else if (GetOptionGroupAttributes(prop).Exists(grpAtt => grpAtt.Name == commandLineOptions._activeGroup))
                             {
-                                // if the option group holds a required flag, then the option must exists
-                                bool required = commandLineOptions._groups.Exists(grp => grp._options.Exists(optItem => opt.Command == optItem.Option.Command && optItem.Required));
+                                // if the active option group holds a required flag, then the option must exists
+                                bool required = commandLineOptions._groups.Exists(grp => grp.Name == commandLineOptions._activeGroup && grp._options.Exists(optItem => opt.Command == optItem.Option.Command && optItem.Required));
                                 if (required
                                     && !commandLineOptions._innerList.Exists(item => item.Command == opt.Command))
                                     commandLineOptions._errors.Add(string.Format("Option '-{0}' is required and not defined!", opt.Command));

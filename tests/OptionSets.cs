@@ -80,4 +80,22 @@ namespace Cmd.Tests
             return base.Validate(out _) && errorMesages == null;
         }
     }
+
+    public class GroupOptions : OptionSet
+    {
+        [Option("v", "Verbose.")]
+        public bool Verbose { get; set; }
+
+        [Option("i", "Input file.")]
+        [OptionGroup("Import", Required = true)]
+        public string Input { get; set; }
+
+        [Option("f", "Format.")]
+        [OptionGroup("Import")]
+        public string Format { get; set; }
+
+        [Option("x", "Export file.")]
+        [OptionGroup("Export")]
+        public string Export { get; set; }
+    }
 }

@@ -105,5 +105,17 @@ namespace Cmd.Tests
             Assert.Equal(new[] { 3 }, second.List);
             Assert.Equal(3, second.Pair.Y);
         }
+
+        [Theory]
+        [InlineData("-f:csv", "Import", "Option '-i' is required and not defined!")]
+        [InlineData("-i:a.txt -f:csv", "Import", null)]
+        [InlineData("-v -x:b", "Export", null)]
+        [InlineData("-i:a -x:b", null, "Invalid parameters!")]
+        public void OptionGroups_SetTheGroupAndCheckItsRequiredOptions(string arguments, string group, string error)
+        {
+            var options = Parse<GroupOptions>(arguments, out _);
+            Assert.Equal(group, options.GetGroup());
+            Assert.Equal(error == null ? new string[0] : new[] { error }, options.GetErrors());
+        }
     }
 }
