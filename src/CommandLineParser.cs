@@ -303,6 +303,7 @@ namespace Cmd
 
                             // set optional properties
                             opt.Alias = optAtt.Alias;
+                            opt.Type = prop.PropertyType;
 
                             if (commandLineOptions._innerList.Contains(opt, new CommandLineOptionEqComparer()))
                             {
@@ -319,7 +320,6 @@ namespace Cmd
                             opt.Name = optAtt.Name;
                             opt.Description = optAtt.Description;
                             opt.Required = optAtt.Required;
-                            opt.Type = prop.PropertyType;
                             opt.Groups.AddRange(GetOptionGroupAttributes(prop).Select<OptionGroupAttribute, string>(grpAtt => grpAtt.Name));
                         }
                     }

@@ -59,6 +59,16 @@ namespace Cmd.Tests
             Assert.Contains("The arguments are not valid:" + Environment.NewLine + "  * " + error, output);
         }
 
+        [Theory]
+        [InlineData("-l:1 -l:2", "Option l, Value = 2 already exists.")]
+        [InlineData("-vv", "Option v, Value = True already exists.")]
+        public void RepeatedOption_IsReported(string arguments, string error)
+        {
+            var options = Parse<BasicOptions>(arguments, out var output);
+            Assert.Contains(error, options.GetErrors());
+            Assert.Contains("  * " + error, output);
+        }
+
         [Fact]
         public void Help_PrintsHeaderAndOptions()
         {
