@@ -20,7 +20,9 @@ namespace Cmd
 
         public int GetHashCode(CommandLineOption obj)
         {
-            return obj.Command.GetHashCode()*(string.IsNullOrWhiteSpace(obj.Alias) ? 1 : obj.Alias.GetHashCode());
+            // Equals also matches a command against an alias, so equal options need not share their
+            // command or their alias: a hash of either would split them, and all get the same one.
+            return 0;
         }
     }
 }

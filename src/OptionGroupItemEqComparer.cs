@@ -32,7 +32,9 @@ namespace Cmd {
         /// <param name="obj">The obj.</param>
         /// <returns>A hash code for this instance, suitable for use in hashing algorithms and data structures like a hash table.</returns>
         public int GetHashCode(OptionGroupItem obj) {
-            return obj.Option.Command.GetHashCode()*(string.IsNullOrWhiteSpace(obj.Option.Alias) ? 1 : obj.Option.Alias.GetHashCode());
+            // Equals also matches a command against an alias, so equal items need not share their
+            // command or their alias: a hash of either would split them, and all get the same one.
+            return 0;
         }
 
         #endregion

@@ -57,6 +57,12 @@ namespace Cmd.Tests
         [Option("l", "A list.")]
         public List<int> List { get; set; }
 
+        [Option("k", "Numbers that may be missing.")]
+        public int?[] MaybeItems { get; set; }
+
+        [Option("j", "A list of numbers that may be missing.")]
+        public List<int?> MaybeList { get; set; }
+
         [Option("p", "A pair.")]
         public Pair Pair { get; set; }
 

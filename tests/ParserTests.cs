@@ -46,6 +46,12 @@ namespace Cmd.Tests
             Assert.Equal("out.txt", options.Output);
             Assert.False(options.GetOptions().GetOption("o").IsDefined);
             Assert.False(options.Verbose);
+
+            // the program's path holds a folder with its name, and gives the name in other letters
+            var program = Path.GetFileNameWithoutExtension(Process.GetCurrentProcess().MainModule.FileName);
+            options = CommandLineParser<BasicOptions>.GetOptions($"\"/tmp/{program} dir/{program.ToUpperInvariant()}.dll\" -n=7");
+            Assert.Empty(options.GetErrors());
+            Assert.Equal(7, options.Number);
         }
 
         [Theory]
@@ -91,11 +97,13 @@ namespace Cmd.Tests
         [Fact]
         public void Converters_ConvertEnumsCollectionsAndCustomTypes()
         {
-            var options = Parse<BasicOptions>("-m:green -i:1,2,3 -l:4,5 -p:2x3", out _);
+            var options = Parse<BasicOptions>("-m:green -i:1,2,3 -l:4,5 -p:2x3 -k:1,,3 -j:6,7", out _);
             Assert.Empty(options.GetErrors());
             Assert.Equal(Color.Green, options.Color);
             Assert.Equal(new[] { 1, 2, 3 }, options.Items);
             Assert.Equal(new[] { 4, 5 }, options.List);
+            Assert.Equal(new int?[] { 1, null, 3 }, options.MaybeItems);
+            Assert.Equal(new int?[] { 6, 7 }, options.MaybeList);
             Assert.Equal(2, options.Pair.X);
             Assert.Equal(3, options.Pair.Y);
         }

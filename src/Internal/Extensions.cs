@@ -69,7 +69,7 @@ namespace Cmd.Internal
 
                 case AssemblyInfoSpec.Title:
                     // An empty title is treated as missing. The fallback takes its name from the
-                    // executing assembly, not from the assembly passed in.
+                    // assembly passed in.
                     myAttributes = assembly.GetCustomAttributes(typeof(AssemblyTitleAttribute),	false);
                     if(myAttributes.Length > 0)
                     {
@@ -77,7 +77,7 @@ namespace Cmd.Internal
                         if(myTitleAttribute.Title.Length>0)
                             return myTitleAttribute.Title;
                     }
-                    return System.IO.Path.GetFileNameWithoutExtension(Assembly.GetExecutingAssembly().CodeBase);
+                    return System.IO.Path.GetFileNameWithoutExtension(assembly.CodeBase);
 
                 case AssemblyInfoSpec.Version:
                     Version ver = assembly.GetName().Version;

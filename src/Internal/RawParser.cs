@@ -183,8 +183,12 @@ namespace Cmd.Internal {
             var programName = Path.GetFileNameWithoutExtension(Process.GetCurrentProcess().MainModule.FileName);
             var pureArgs = string.Empty;
             
-            //walk through the command line seaching the program name
-            var programNamePos = command.IndexOf(programName);            
+            //walk through the command line seaching the program name, in any letter case, where its file name ends:
+            //a folder whose name holds it is passed by (a space ends the name only outside double quotes)
+            var programNamePos = command.IndexOf(programName, StringComparison.OrdinalIgnoreCase);
+            for(var end = programNamePos + programName.Length; programNamePos >= 0 && end < command.Length && "\".".IndexOf(command[end]) < 0
+                    && (command[end] != ' ' || command.Take(programNamePos).Count(c => c == '"') % 2 == 1); end = programNamePos + programName.Length)
+                programNamePos = command.IndexOf(programName, programNamePos + 1, StringComparison.OrdinalIgnoreCase);
             if(programNamePos >= 0) {
                 programNamePos += programName.Length;
                 //search for first space, after which the command line arguments follow

@@ -58,8 +58,8 @@ namespace Cmd.TypeConverters {
             }
 
             // The text is split on every comma with no trimming, so "1, 2" hands " 2" to the
-            // element converter. An empty string still yields one empty element.
-            var srtarr = value.Split(new[] {','});
+            // element converter. An empty string yields no element, as an empty array's text is empty.
+            var srtarr = value.Length == 0 ? new string[0] : value.Split(new[] {','});
             var tmpList = new List<object>();
             var type = this.BaseType.GetElementType();
 
@@ -74,8 +74,9 @@ namespace Cmd.TypeConverters {
 
             for (var i = 0; i < tmpList.Count; i++) {
                 // Each value is coerced to the exact element type, because Array.SetValue rejects
-                // a value of the wrong type.
-                array.SetValue(Convert.ChangeType(tmpList[i], type), i);
+                // a value of the wrong type. Convert.ChangeType knows no nullable type, so a nullable
+                // element is converted to its underlying type, and null stays null.
+                array.SetValue(tmpList[i] == null ? null : Convert.ChangeType(tmpList[i], Nullable.GetUnderlyingType(type) ?? type), i);
             }
 
             return array;

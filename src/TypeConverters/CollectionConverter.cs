@@ -54,9 +54,9 @@ namespace Cmd.TypeConverters {
                 return null;
             }
 
-            // The text is split on every comma without trimming, and an empty string still yields
-            // one empty element.
-            var srtarr = value.Split(new[] { ',' });
+            // The text is split on every comma without trimming, and an empty string yields no
+            // element, as an empty collection's text is empty.
+            var srtarr = value.Length == 0 ? new string[0] : value.Split(new[] { ',' });
             var tmpList = new List<object>();
             // The first generic argument is taken as the element type, so List<int> gives int. A
             // collection type without generic arguments fails here.
@@ -68,11 +68,12 @@ namespace Cmd.TypeConverters {
             }
 
             // The base type needs a public parameterless constructor, and the new instance is
-            // filled through the non-generic IList interface.
+            // filled through the non-generic IList interface. Convert.ChangeType knows no nullable
+            // type, so a nullable element is converted to its underlying type, and null stays null.
             var collection = Activator.CreateInstance(this.BaseType) as IList;
 
             for (var i = 0; i < tmpList.Count; i++) {
-                collection.Add(Convert.ChangeType(tmpList[i], type));
+                collection.Add(tmpList[i] == null ? null : Convert.ChangeType(tmpList[i], Nullable.GetUnderlyingType(type) ?? type));
             }
 
             return collection;
