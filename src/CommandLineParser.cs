@@ -168,23 +168,23 @@ namespace Cmd
             {
                 // This holds every group that has at least one parsed option, plus the default
                 // group, whether or not any of its options were given.
-                var invalidGrps = commandLineOptions._groups
+                var usedGrps = commandLineOptions._groups
                     .Where(grp => commandLineOptions._innerList.Exists(iCmd => iCmd.Groups.Contains(grp.Name))
                                || grp.Name == "__Default__")
                     .ToList();
                 // The line is accepted only when exactly one named group is in use, or when only
                 // the default group is present. If two named groups are both used, it is rejected.
-                var notOnlyDefault = invalidGrps != null && invalidGrps.Count(grp => grp.Name != "__Default__") != 1;
-                var hasDefault = invalidGrps != null && invalidGrps.Count == 1 && invalidGrps.Exists(grp => grp.Name == "__Default__");
-                if (invalidGrps == null || (notOnlyDefault && !hasDefault))
+                var notOneNamedGrp = usedGrps != null && usedGrps.Count(grp => grp.Name != "__Default__") != 1;
+                var onlyDefault = usedGrps != null && usedGrps.Count == 1 && usedGrps.Exists(grp => grp.Name == "__Default__");
+                if (usedGrps == null || (notOneNamedGrp && !onlyDefault))
                     commandLineOptions._errors.Add("Invalid parameters!");
                 else
                 {
                     // if there was only the default group found, don't set an active group
-                    if (!hasDefault)
+                    if (!onlyDefault)
                     {
                         // looks like something other than the default group was found
-                        var notDefaultGrp = invalidGrps.FirstOrDefault(grp => grp.Name != "__Default__");
+                        var notDefaultGrp = usedGrps.FirstOrDefault(grp => grp.Name != "__Default__");
                         // This branch is reached when no named group is in use. Any required
                         // option declared anywhere then makes the arguments invalid.
                         if (notDefaultGrp == null)
@@ -261,8 +261,6 @@ namespace Cmd
                             // The key is compared with both Command and Alias, but the option
                             // created always uses Command. That is what the duplicate check
                             // compares.
-                            object commandLineValue = prop.GetValue(commandLineOptions, null);
-
                             // create a new option
                             opt = new CommandLineOption(optAtt.Command);
 
@@ -349,10 +347,8 @@ namespace Cmd
                         // if an Option doesn't already exists and the default value is set, add it
                         if (opt.DefaultValue != null && !commandLineOptions._innerList.Exists(item => item.Command == opt.Command))
                         {
-                            object commandLineValue = prop.GetValue(commandLineOptions, null);
-
                             // create a new option
-                            CommandLineOption cmldOpt = new CommandLineOption(opt.Name);
+                            CommandLineOption cmdLineOpt = new CommandLineOption(opt.Name);
 
                             // get the raw command value
                             object rawDataValue = opt.DefaultValue;
@@ -361,32 +357,32 @@ namespace Cmd
                             prop.SetValue(commandLineOptions, rawDataValue, null);
 
                             // set the value back to our new object
-                            cmldOpt.Alias = opt.Alias;
-                            cmldOpt.Command = opt.Command;
+                            cmdLineOpt.Alias = opt.Alias;
+                            cmdLineOpt.Command = opt.Command;
 
                             // This returns null instead of a partial list as soon as any duplicate
                             // turns up.
-                            if (commandLineOptions._innerList.Contains(cmldOpt, new CommandLineOptionEqComparer()))
+                            if (commandLineOptions._innerList.Contains(cmdLineOpt, new CommandLineOptionEqComparer()))
                             {
-                                commandLineOptions._errors.Add(string.Format("Option {0} already exists.", cmldOpt));
+                                commandLineOptions._errors.Add(string.Format("Option {0} already exists.", cmdLineOpt));
                                 return null;
                             }
 
-                            cmldOpt.Value = rawDataValue;
+                            cmdLineOpt.Value = rawDataValue;
                             // IsDefined is false here, so a value that came from a default can be
                             // told apart from one typed on the command line.
-                            cmldOpt.IsDefined = false;
+                            cmdLineOpt.IsDefined = false;
 
                             // continue with property specific bits
-                            cmldOpt.PropertyName = prop.Name;
-                            cmldOpt.Name = opt.Name;
-                            cmldOpt.Description = opt.Description;
-                            cmldOpt.Required = opt.Required;
-                            cmldOpt.Type = prop.PropertyType;
-                            cmldOpt.Groups.AddRange(GetOptionGroupAttributes(prop).Select<OptionGroupAttribute, string>(grpAtt => grpAtt.Name));
+                            cmdLineOpt.PropertyName = prop.Name;
+                            cmdLineOpt.Name = opt.Name;
+                            cmdLineOpt.Description = opt.Description;
+                            cmdLineOpt.Required = opt.Required;
+                            cmdLineOpt.Type = prop.PropertyType;
+                            cmdLineOpt.Groups.AddRange(GetOptionGroupAttributes(prop).Select<OptionGroupAttribute, string>(grpAtt => grpAtt.Name));
 
                             // add it to the list
-                            list.Add(cmldOpt);
+                            list.Add(cmdLineOpt);
                         }
                     }
                 }
