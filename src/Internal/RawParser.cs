@@ -53,8 +53,8 @@ namespace Cmd.Internal {
             // while the same key with different values is kept twice.
             var results = new HashSet<KeyValuePair<string, string>>();
             var i = 0;
-            var tmp = string.Empty;
-            var tmp2 = string.Empty;
+            var arg = string.Empty;
+            var value = string.Empty;
             var hasVal = false;
             var valueRestrained = false;
             
@@ -82,9 +82,9 @@ namespace Cmd.Internal {
                 } 
 
                 if(hasVal) {
-                    tmp2 += cmdLineArgs[i];
+                    value += cmdLineArgs[i];
                 } else {
-                    tmp += cmdLineArgs[i];
+                    arg += cmdLineArgs[i];
                 }
 
 
@@ -93,25 +93,25 @@ namespace Cmd.Internal {
                 // produce empty keys, which are removed below. For example, -out:"a b" -v yields
                 // ("out", "a b") and ("v", "").
                 if(item == ' ' && !valueRestrained) {
-                    var pair = ParseArgValuePair(tmp, tmp2);
-                    var item2 = new KeyValuePair<string, string>(pair[0], pair[1]);
+                    var pair = ParseArgValuePair(arg, value);
+                    var rawValue = new KeyValuePair<string, string>(pair[0], pair[1]);
                     
-                    if(!results.Contains(item2)) {
-                        results.Add(item2);
+                    if(!results.Contains(rawValue)) {
+                        results.Add(rawValue);
                     }
                     
-                    tmp = string.Empty;
-                    tmp2 = string.Empty;
+                    arg = string.Empty;
+                    value = string.Empty;
                     hasVal = false;
                     valueRestrained = false;
                     ++i;
                 } else {
                     //The last character closes the last option
                     if(i +1 == cmdLineArgs.Length) {
-                        var pair = ParseArgValuePair(tmp, tmp2);
-                        var item2 = new KeyValuePair<string, string>( pair[0], pair[1]);
-                        if(!results.Contains(item2)) {
-                            results.Add(item2);
+                        var pair = ParseArgValuePair(arg, value);
+                        var rawValue = new KeyValuePair<string, string>( pair[0], pair[1]);
+                        if(!results.Contains(rawValue)) {
+                            results.Add(rawValue);
                         }
                     }
                     ++i;
