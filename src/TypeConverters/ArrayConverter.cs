@@ -59,15 +59,15 @@ namespace Cmd.TypeConverters {
 
             // The text is split on every comma with no trimming, so "1, 2" hands " 2" to the
             // element converter. An empty string yields no element, as an empty array's text is empty.
-            var srtarr = value.Length == 0 ? new string[0] : value.Split(new[] {','});
+            var strArr = value.Length == 0 ? new string[0] : value.Split(new[] {','});
             var tmpList = new List<object>();
             var type = this.BaseType.GetElementType();
 
-            for(var i = 0; i < srtarr.Length; ++i) {
+            for(var i = 0; i < strArr.Length; ++i) {
                 // Each element goes through the registered converter for the element type. String
                 // elements are returned unchanged, and a missing converter throws
                 // ApplicationException.
-                var val = srtarr[i].FromString(type);
+                var val = strArr[i].FromString(type);
                 tmpList.Add(val);
             }
             var array = Array.CreateInstance(type, tmpList.Count);

@@ -56,14 +56,14 @@ namespace Cmd.TypeConverters {
 
             // The text is split on every comma without trimming, and an empty string yields no
             // element, as an empty collection's text is empty.
-            var srtarr = value.Length == 0 ? new string[0] : value.Split(new[] { ',' });
+            var strArr = value.Length == 0 ? new string[0] : value.Split(new[] { ',' });
             var tmpList = new List<object>();
             // The first generic argument is taken as the element type, so List<int> gives int. A
             // collection type without generic arguments fails here.
             var type = this.BaseType.GetGenericArguments()[0];
 
-            for (var i = 0; i < srtarr.Length; ++i) {
-                var val = srtarr[i].FromString(type);
+            for (var i = 0; i < strArr.Length; ++i) {
+                var val = strArr[i].FromString(type);
                 tmpList.Add(val);
             }
 

@@ -17,7 +17,7 @@ namespace Cmd.TypeConverters {
 
         #region Constructor
 
-        #region EnumTypeConverter()
+        #region EnumConverter()
 
         /// <summary>
         /// Initializes a new instance of the <see cref="EnumConverter"/> class.
