@@ -55,10 +55,11 @@ namespace Cmd
         /// </summary>
         public Type Type { get; internal set; }
 
+        internal bool IsHelp { get; set; }
+
         /// <summary>
         /// Groups is a UniqueCollection, so adding a group name twice keeps only one copy.
         /// </summary>
-        internal bool IsHelp { get; set; }
         public UniqueCollection<string> Groups { get; private set; }
 
         public CommandLineOption(string command)
